@@ -23,6 +23,19 @@ namespace GenICam.GenApi
 
 	public partial class GEVChunkAdapter : ChunkAdapter
 	{
+		#region constructors
+
+		/// <summary>
+		/// Creates a new GEVChunkAdapter object from a native CChunkAdapter class handle.
+		/// </summary>
+		/// <param name="handle">Native CChunkAdapter class handle.</param>
+
+		public GEVChunkAdapter(IntPtr handle) : base(handle)
+		{
+		}
+
+		#endregion
+
 		#region IDisposable members
 
 		/// <summary>

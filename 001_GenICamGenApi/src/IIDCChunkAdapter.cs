@@ -26,6 +26,19 @@ namespace GenICam.GenApi
 
 	public partial class IIDCChunkAdapter : ChunkAdapter
 	{
+		#region constructors
+
+		/// <summary>
+		/// Creates a new IIDCChunkAdapter object from a native CChunkAdapter class handle.
+		/// </summary>
+		/// <param name="handle">Native CChunkAdapter class handle.</param>
+
+		public IIDCChunkAdapter(IntPtr handle) : base(handle)
+		{
+		}
+
+		#endregion
+
 		#region IDisposable members
 
 		/// <summary>

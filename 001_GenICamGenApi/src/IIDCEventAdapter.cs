@@ -23,6 +23,35 @@ namespace GenICam.GenApi
 
 	public partial class IIDCEventAdapter : EventAdapter
 	{
+		#region constructors
+
+		/// <summary>
+		/// Creates a new IIDCEventAdapter object from a native CEventAdapter class handle.
+		/// </summary>
+		/// <param name="handle">Native CEventAdapter class handle.</param>
+
+		public IIDCEventAdapter(IntPtr handle) : base(handle)
+		{
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Delivers a message to the native adapter.
+		/// </summary>
+		/// <param name="message">Message buffer.</param>
+		/// <param name="length">Message length.</param>
+
+		public override unsafe void DeliverMessage(IntPtr message, int length)
+		{
+			CheckStatus();
+			NativeMethods.DeliverMessage(eventAdapterHandle, message, length);
+		}
+
+		#endregion
+
 		#region IDisposable members
 
 		/// <summary>
