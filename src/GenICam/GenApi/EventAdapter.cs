@@ -90,10 +90,9 @@ namespace GenICam.GenApi
 				throw new RuntimeException("Native event adapter not available");
 			// The cast assumes any attached map is a NodeMap; a different INodeMap implementation
 			// would throw InvalidCastException here.
-			NodeMap localNodeMap = (NodeMap)attachedNodeMap;
 			// No attached map is accepted; only an attached map that has already been disposed is
 			// rejected.
-			if (localNodeMap!=null && localNodeMap.Disposed)
+			if (attachedNodeMap!=null && ((NodeMap)attachedNodeMap).Disposed)
 				throw new InvalidOperationException("Attached node has been disposed");
 		}
 

@@ -61,12 +61,11 @@ namespace GenICam.GenApi
 
         private unsafe void ReleaseOnDispose()
 		{
-			global::GenApi.CEventPort* nativeHandle = eventPortHandle;
 			// Deletes only when the pointer is non-null and owned; the null assignment afterwards
 			// makes a repeated call do nothing.
-			if (nativeHandle != null && managed)
+			if (eventPortHandle != null && managed)
 			{
-				NativeMethods.DeleteEventPort(nativeHandle, 1u);
+				NativeMethods.DeleteEventPort(eventPortHandle, 1u);
 				eventPortHandle = null;
 			}
 		}
@@ -75,10 +74,9 @@ namespace GenICam.GenApi
         /// </summary>
         private unsafe void ReleaseOnFinalize()
 		{
-			global::GenApi.CEventPort* nativeHandle = eventPortHandle;
-			if (nativeHandle != null && managed)
+			if (eventPortHandle != null && managed)
 			{
-				NativeMethods.DeleteEventPort(nativeHandle, 1u);
+				NativeMethods.DeleteEventPort(eventPortHandle, 1u);
 				eventPortHandle = null;
 			}
 		}
@@ -110,8 +108,7 @@ namespace GenICam.GenApi
 				throw new RuntimeException("Native event port not available");
 			// The cast assumes the attached node is a Node; other INode implementations would
 			// throw here.
-			Node localNode = (Node)attachedNode;
-			if (localNode!=null && localNode.Disposed)
+			if (attachedNode!=null && ((Node)attachedNode).Disposed)
 				throw new InvalidOperationException("Attached node has been disposed");
 		}
 

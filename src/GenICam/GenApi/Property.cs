@@ -78,12 +78,11 @@ namespace GenICam.GenApi
 			{
 				// Clone returns a copy, so callers cannot change the stored list through the
 				// returned array.
-				Array ret = valueList;
-				if (ret==null)
+				if (valueList==null)
 				{
 					return null;
 				}
-				return (string[])ret.Clone();
+				return (string[])valueList.Clone();
 			}
 		}
 
@@ -103,12 +102,11 @@ namespace GenICam.GenApi
 			get
 			{
 				// A shallow copy, like Values; the strings themselves are immutable.
-				Array ret = attrList;
-				if (ret==null)
+				if (attrList==null)
 				{
 					return null;
 				}
-				return (string[])ret.Clone();
+				return (string[])attrList.Clone();
 			}
 		}
 	}
