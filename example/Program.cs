@@ -5,7 +5,7 @@ using GenICam.GenApi;
 using TLIM;
 
 /// <summary>
-/// Runs the library's jobs from a caller's side: the camera through TLI, then the GenApi
+/// Runs the library from a caller's side: the camera through TLI, then the GenApi
 /// wrappers, with the stand-ins of stubs/ behind both.
 /// </summary>
 static class Program
@@ -98,7 +98,7 @@ static class Program
 			Check(TLI.DSAnnounceBuffer(ds, frames[i], (uint)payload, IntPtr.Zero, out id), "DSAnnounceBuffer");
 			Check(TLI.DSQueueBuffer(ds, id), "DSQueueBuffer");
 		}
-		Check(TLI.DSStartAcquisition(ds, 0, 2), "DSStartAcquisition");
+		Check(TLI.DSStartAcquisition(ds, (int)ACQ_START_FLAGS.ACQ_START_FLAGS_NONE, 2), "DSStartAcquisition");
 		while (TLI.GCGetEventData(newBuffer, out data, ref size) == GC_STATUS.GC_ERR_SUCCESS)
 		{
 			IntPtr id = Marshal.ReadIntPtr(data), buffer;
@@ -118,7 +118,7 @@ static class Program
 		}
 		size = 8;
 		Console.WriteLine("Frames delivered: {0}", Number(TLI.DSGetStreamInfo(ds, STREAM_INFO_CMD_LIST.STREAM_INFO_CMD_NUMBER_OF_FRAMES_DELIVERED, out type, info, ref size), "DSGetStreamInfo"));
-		Check(TLI.DSStopAcquisition(ds, 0), "DSStopAcquisition");
+		Check(TLI.DSStopAcquisition(ds, (int)ACQ_STOP_FLAGS.ACQ_STOP_FLAGS_NONE), "DSStopAcquisition");
 
 		// The device's GEV events, each handed to a GEVEventAdapter
 		IntPtr native = CreateEventAdapter();

@@ -151,7 +151,7 @@ public class TLITests : IDisposable
 		var ids = new IntPtr[2];
 		IntPtr ds = OpenStream(OpenDevice(DEVICE_ACCESS_FLAGS.DEVICE_ACCESS_CONTROL), frames, ids);
 		Ok(TLI.GCRegisterEvent(ds, EVENT_TYPE.EVENT_NEW_BUFFER, IntPtr.Zero, out ev));
-		Ok(TLI.DSStartAcquisition(ds, 0, 2));
+		Ok(TLI.DSStartAcquisition(ds, (int)ACQ_START_FLAGS.ACQ_START_FLAGS_NONE, 2));
 
 		for (int i = 0; i < 2; i++)
 		{
@@ -174,7 +174,7 @@ public class TLITests : IDisposable
 
 		uint id;
 		IntPtr buffer, priv;
-		Ok(TLI.DSStopAcquisition(ds, 0));
+		Ok(TLI.DSStopAcquisition(ds, (int)ACQ_STOP_FLAGS.ACQ_STOP_FLAGS_NONE));
 		Ok(TLI.DSGetBufferID(ds, 1, out id));
 		Ok(TLI.DSRevokeBuffer(ds, id, out buffer, out priv));
 		Assert.Equal(ids[1], (IntPtr)id);
@@ -196,16 +196,16 @@ public class TLITests : IDisposable
 		IntPtr dev = OpenDevice(DEVICE_ACCESS_FLAGS.DEVICE_ACCESS_CONTROL);
 		IntPtr ds = OpenStream(dev, frames, ids);
 		Ok(TLI.GCRegisterEvent(dev, EVENT_TYPE.EVENT_GEV_EVENT_CMD, IntPtr.Zero, out ev));
-		Ok(TLI.DSStartAcquisition(ds, 0, 1));
+		Ok(TLI.DSStartAcquisition(ds, (int)ACQ_START_FLAGS.ACQ_START_FLAGS_NONE, 1));
 
 		Ok(TLI.GCGetEventData(ev, out data, ref size));
 		Ok(TLI.DSGetBufferInfo(ds, ids[0], BUFFER_INFO_CMD_LIST.BUFFER_INFO_NUMBER, out type, out number, ref room));
 		Ok(TLI.GCGetEventDataInfo(ev, (byte*)data, size, (uint)EVENT_DATA_INFO_CMD_LIST.EVENT_DATA_BLOCKID, out type, info, ref room));
 		Assert.Equal((ulong)number, BitConverter.ToUInt64(info, 0));
-		Assert.Equal(GC_STATUS.GC_ERR_INVALID_PARAMETER, TLI.GCGetEventDataInfo(ev, (byte*)data, 8, 0, out type, info, ref room));
+		Assert.Equal(GC_STATUS.GC_ERR_INVALID_PARAMETER, TLI.GCGetEventDataInfo(ev, (byte*)data, 8, (uint)EVENT_DATA_INFO_CMD_LIST.EVENT_DATA_EVENTID, out type, info, ref room));
 
 		Ok(TLI.DSQueueBuffer(ds, ids[0]));
-		Ok(TLI.DSStartAcquisition(ds, 0, 1));
+		Ok(TLI.DSStartAcquisition(ds, (int)ACQ_START_FLAGS.ACQ_START_FLAGS_NONE, 1));
 		Assert.Equal(2ul, Info((buffer, n) => { int t; return TLI.GCGetEventInfo(ev, (uint)EVENT_INFO_CMD_LIST.EVENT_NUM_FIRED, out t, buffer, ref n); }));
 		Assert.Equal(1ul, Info((buffer, n) => { int t; return TLI.GCGetEventInfo(ev, (uint)EVENT_INFO_CMD_LIST.EVENT_NUM_ENTRYS_IN_QUEUE, out t, buffer, ref n); }));
 		Ok(TLI.GCEventFlush(ev));
