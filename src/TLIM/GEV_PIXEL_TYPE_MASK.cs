@@ -8,10 +8,10 @@ namespace TLIM
 		/// Mask values to test with a pixel format code. The fields are writable, so a reassignment
 		/// changes every test that uses them.
 		/// </summary>
-		public static uint GVSP_PIX_3BYTE_MASK = 33554432u;
+		public static uint GVSP_PIX_3BYTE_MASK = 0x02000000u;
 
-		public static uint GVSP_PIX_2BYTE_MASK = 17825792u;
+		public static uint GVSP_PIX_2BYTE_MASK = 0x01100000u;
 
-		public static uint GVSP_PIX_1BYTE_MASK = 16777216u;
+		public static uint GVSP_PIX_1BYTE_MASK = 0x01000000u;
 	}
 }

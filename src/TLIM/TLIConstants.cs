@@ -48,10 +48,9 @@ namespace TLIM
         public static uint BUFFER_INFO_ISINCOMPLETE = 16u;
         public static uint BUFFER_INFO_ISACQUIERING = 17u;
         /// <summary>
-        /// 268435456 is 0x10000000. Codes at or above this value are outside the fixed list that
-        /// runs from 0 to 17.
+        /// Codes at or above this value are outside the fixed list that runs from 0 to 17.
         /// </summary>
-        public static uint BUFFER_INFO_CUSTOM_CMD = 268435456u;
+        public static uint BUFFER_INFO_CUSTOM_CMD = 0x10000000u;
     }
 
     public class PORT_INFO_CMD_LIST
@@ -106,9 +105,9 @@ namespace TLIM
         public static uint STREAM_INFO_CMD_NUMBER_OF_FRAMES_STARTED = 8u;
         public static uint STREAM_INFO_CMD_PAYLOAD_SIZE = 15u;
         /// <summary>
-        /// This is 0x10000000, the same base value as the buffer custom command.
+        /// The same base value as the buffer custom command.
         /// </summary>
-        public static uint STREAM_INFO_CMD_CUSTOM_INFO = 268435456u;
+        public static uint STREAM_INFO_CMD_CUSTOM_INFO = 0x10000000u;
     }
 
     public class ACQ_QUEUE_TYPE
@@ -153,7 +152,7 @@ namespace TLIM
         public static int EVENT_NEW_BUFFER;
         public static int EVENT_GEV_EVENT_CMD = 1;
         public static int EVENT_ERROR = 2;
-        public static int EVENT_CUSTOM_ID = 268435456;
+        public static int EVENT_CUSTOM_ID = 0x10000000;
     }
 
     public class DEVICE_INFO_CMD_LIST
@@ -182,9 +181,9 @@ namespace TLIM
         public static int DEVICE_INFO_CURRENT_IP_DHCP = 18;
         public static int DEVICE_INFO_CURRENT_IP_PERSISTENT = 19;
         /// <summary>
-        /// This is 0x10000000, the start of the custom device query range.
+        /// The start of the custom device query range.
         /// </summary>
-        public static int DEVICE_INFO_CUSTOM_CMD = 268435456;
+        public static int DEVICE_INFO_CUSTOM_CMD = 0x10000000;
     }
 
     public class INTERFACE_INFO_CMD_LIST
@@ -197,9 +196,9 @@ namespace TLIM
         public static int INTERFACE_INFO_MAC_STRING = 2;
         public static int INTERFACE_INFO_DISPLAYNAME = 3;
         /// <summary>
-        /// This is also 0x10000000, even though the name says MAX rather than CUSTOM.
+        /// The same value as the custom commands, even though the name says MAX rather than CUSTOM.
         /// </summary>
-        public static int INTERFACE_INFO_MAX_ID = 268435456;
+        public static int INTERFACE_INFO_MAX_ID = 0x10000000;
     }
 
     public class DEVICE_ACCESS_FLAGS
