@@ -145,11 +145,7 @@ namespace TLIM
     /// </summary>
     public class EVENT_TYPE
     {
-        /// <summary>
-        /// This field has no initializer, so it takes the default value of 0, which puts it first
-        /// in sequence before 1.
-        /// </summary>
-        public static int EVENT_NEW_BUFFER;
+        public static int EVENT_NEW_BUFFER = 0;
         public static int EVENT_GEV_EVENT_CMD = 1;
         public static int EVENT_ERROR = 2;
         public static int EVENT_CUSTOM_ID = 0x10000000;
@@ -157,10 +153,7 @@ namespace TLIM
 
     public class DEVICE_INFO_CMD_LIST
     {
-        /// <summary>
-        /// This field also defaults to 0, ahead of DEVICE_INFO_MANUFACTURER = 1.
-        /// </summary>
-        public static int DEVICE_INFO_ID;
+        public static int DEVICE_INFO_ID = 0;
         public static int DEVICE_INFO_MANUFACTURER = 1;
         public static int DEVICE_INFO_MODEL = 2;
         public static int DEVICE_INFO_TLTYPE = 3;
@@ -188,10 +181,7 @@ namespace TLIM
 
     public class INTERFACE_INFO_CMD_LIST
     {
-        /// <summary>
-        /// This field defaults to 0.
-        /// </summary>
-        public static int INTERFACE_INFO_ID;
+        public static int INTERFACE_INFO_ID = 0;
         public static int INTERFACE_INFO_MAC = 1;
         public static int INTERFACE_INFO_MAC_STRING = 2;
         public static int INTERFACE_INFO_DISPLAYNAME = 3;
@@ -216,10 +206,7 @@ namespace TLIM
 
     public class EVENT_INFO_CMD_LIST
     {
-        /// <summary>
-        /// This field defaults to 0, ahead of EVENT_NUM_FIRED = 1.
-        /// </summary>
-        public static int EVENT_NUM_ENTRYS_IN_QUEUE;
+        public static int EVENT_NUM_ENTRYS_IN_QUEUE = 0;
         public static int EVENT_NUM_FIRED = 1;
     }
 }
