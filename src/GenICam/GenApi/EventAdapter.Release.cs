@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using GenICam.Base;		// Namespace for exceptions
-using GenApi;			// Namespace for NativeAdapter
 
 namespace GenICam.GenApi
 {

@@ -46,7 +46,7 @@ namespace GenICam.GenApi
 		{
 			// The handle is taken as given and never checked here; a zero handle leaves the
 			// pointer null until CheckStatus throws.
-			unsafe{eventAdapterHandle = (global::GenApi.CEventAdapter*)handle.ToPointer();}
+			eventAdapterHandle = (global::GenApi.CEventAdapter*)handle.ToPointer();
 			// Starts as not owned, so the release paths do not delete a native object this wrapper
 			// did not create.
 			managed = false;
@@ -63,7 +63,7 @@ namespace GenICam.GenApi
 
         public unsafe IntPtr Handle
 		{
-			get{unsafe{return new IntPtr(eventAdapterHandle);}}
+			get{return new IntPtr(eventAdapterHandle);}
 		}
 
 		#endregion
@@ -108,11 +108,11 @@ namespace GenICam.GenApi
 			// finalizer, where other managed objects may already be gone.
 			if (disposing)
 			{
-				unsafe{ReleaseOnDispose();}
+				ReleaseOnDispose();
 			}
 			else
 			{
-				unsafe{ReleaseOnFinalize();}
+				ReleaseOnFinalize();
 			}
 		}
 

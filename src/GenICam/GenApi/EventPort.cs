@@ -47,7 +47,7 @@ namespace GenICam.GenApi
 		{
 			// Reads Handle rather than the argument so this pointer always matches what the base
 			// class stored.
-			unsafe{eventPortHandle = (global::GenApi.CEventPort*)Handle.ToPointer();}
+			eventPortHandle = (global::GenApi.CEventPort*)Handle.ToPointer();
 			// Not owned by default, so both release paths skip DeleteEventPort unless ownership is
 			// set.
 			managed = false;

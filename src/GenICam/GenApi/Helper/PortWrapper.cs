@@ -22,15 +22,6 @@ namespace GenICam.GenApi.Helper
 
         }
 
-        
-        private void IjwSwitchToNative()
-        {
-        }
-
-        private void IjwSwitchToPure()
-        {
-        }
-
 
         #region IDisposable members
 
