@@ -70,8 +70,6 @@ namespace GenICam.GenApi
 		///      <para>Properties values as string list. </para>
 		/// </value>
 
-		#endregion
-
 		public string[] Values
 		{
 			get
@@ -86,16 +84,12 @@ namespace GenICam.GenApi
 			}
 		}
 
-		#region properties
-
 		/// <summary>
 		/// Return attributes list.
 		/// </summary>
 		/// <value>
 		///      <para>Properties attributes as string list. </para>
 		/// </value>
-
-		#endregion
 
 		public string[] Attributes
 		{
@@ -109,6 +103,8 @@ namespace GenICam.GenApi
 				return (string[])attrList.Clone();
 			}
 		}
+
+		#endregion
 	}
 }
 
